@@ -98,7 +98,9 @@ namespace UCCollaborationLib
         ucContactCanCaptureVideo = 0x20,
         ucContactCanRenderVideo = 0x40,
         ucContactCanCaptureAppShare = 0x80,
-        ucContactCanRenderAppShare = 0x100
+        ucContactCanRenderAppShare = 0x100,
+        ucIM = ucContactCanCaptureInstantMessage | ucContactCanRenderInstantMessage,
+        ucAudioVideo = ucContactCanCaptureAudio | ucContactCanRenderAudio | ucContactCanCaptureVideo | ucContactCanRenderVideo
     }
 
     [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.ContactEndpointType" )]
@@ -112,6 +114,99 @@ namespace UCCollaborationLib
         ucContactEndpointTypeVoiceMail = 0x5,
         ucContactEndpointTypeMax = 0x6
     }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.ContactInformationType" )]
+    public enum ContactInformationType
+    {
+        ucPresenceAvailability = 0,
+        ucPresenceActivityId = 1,
+        ucPresenceActivity = 7,
+        ucPresenceInstantMessageAddresses = 11,
+        ucPresenceEmailAddresses = 13,
+        ucPresencePhoto = 19,
+        ucPresenceDefaultNoteType = 21,
+        ucPresenceContactEndpoints = 27,
+        ucPresenceCapabilities = 34,
+        ucPresenceContactType = 35,
+        ucPresenceWorkPhoneNumber = 41,
+        ucPresenceHomePhoneNumber = 42,
+        ucPresenceCellPhoneNumber = 43,
+        ucPresenceOtherPhoneNumber = 44,
+        ucPresencePhotoFromPresence = 45
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.ContactSetting" )]
+    public enum ContactSetting
+    {
+        ucContactTagged = 0
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.ContactType" )]
+    public enum ContactType
+    {
+        ucContactPresentityPerson = 0
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.ModalityTypes" )]
+    public enum ModalityTypes
+    {
+        ucModalityInstantMessage = 1,
+        ucModalityAudioVideo = 2
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.OIInterface" )]
+    public enum OIInterface
+    {
+        oiInterfaceILyncClient = 1,
+        oiInterfaceIAutomation = 2
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.OIFeature" )]
+    public enum OIFeature
+    {
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.LyncClientCapabilityTypes" )]
+    public enum LyncClientCapabilityTypes
+    {
+        ucCapabilityInstantMessage = 0x1,
+        ucCapabilityAudioVideoCall = 0x2
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.GroupType" )]
+    public enum GroupType
+    {
+        ucCustomGroup = 0
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.ConversationSummarizerStates" )]
+    public enum ConversationSummarizerStates
+    {
+        ucConversationSummarizerAllStates = 0
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.UnifiedCommunicationType" )]
+    public enum UnifiedCommunicationType
+    {
+        ucUnifiedCommunicationEnabled = 0
+    }
+
+    [TypeIdentifier( "B9AA1F11-F480-4054-A84E-B5D9277E40A8" , "UCCollaborationLib.ContactSubscriptionRefreshRate" )]
+    public enum ContactSubscriptionRefreshRate
+    {
+    }
+
+    public enum ConversationState { }
+    public enum ConversationAction { }
+    public enum ConversationProperty { }
+    public enum ConversationDirection { }
+    public enum ContextType { }
+    public enum GroupAction { }
+    public enum OrganizationStructureTypes { }
+    public enum SupportedFeatures { }
+    public enum SettingItemTypeInternal { }
+    public enum PublishableContactInformationType { }
+
 
     #endregion
 }

@@ -13,8 +13,6 @@ using System.Data.Common;
 
 using System.Runtime.InteropServices;
 
-using Elnedex.Integration.MS.Outlook.IM.Common;
-using Elnedex.Integration.MS.Outlook.IM.ViewModel;
 
 namespace Elnedex.Integration.MS.Outlook.IM
 {

@@ -10,8 +10,6 @@ using System.Data.Common;
 
 using UCCollaborationLib;
 
-using Elnedex.Integration.MS.Outlook.IM.Common;
-using Elnedex.Integration.MS.Outlook.IM.ViewModel;
 using System.Runtime.InteropServices;
 
 namespace Elnedex.Integration.MS.Outlook.IM

@@ -7,8 +7,6 @@ using System;
 using System.Data.Common;
 using System.Runtime.InteropServices;
 
-using Elnedex.Integration.MS.Outlook.IM.Common;
-using Elnedex.Integration.MS.Outlook.IM.ViewModel;
 
 namespace Elnedex.Integration.MS.Outlook.IM
 {

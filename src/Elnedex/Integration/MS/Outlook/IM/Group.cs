@@ -37,12 +37,12 @@ namespace Elnedex.Integration.MS.Outlook.IM
 		#endregion Properties
 
 		#region IGroup
-		AsynchronousOperation IGroup.AddContact(Contact _contact, dynamic? _groupCallback, dynamic? _state)
+		AsynchronousOperation IGroup.AddContact(UCCollaborationLib.Contact _contact, dynamic? _groupCallback, dynamic? _state)
 		{
 			Log("IGroup.AddContact");
 			throw new NotImplementedException();
 		}
-		bool IGroup.CanInvoke(GroupAction _action, Contact _contact)
+		bool IGroup.CanInvoke(GroupAction _action, UCCollaborationLib.Contact _contact)
 		{
 			Log("IGroup.CanInvoke");
 			throw new NotImplementedException();
@@ -85,12 +85,12 @@ namespace Elnedex.Integration.MS.Outlook.IM
 				return _Name;
 			}
 		}
-		AsynchronousOperation IGroup.RemoveContact(Contact pContact, dynamic? _groupCallback, dynamic? _state)
+		AsynchronousOperation IGroup.RemoveContact(UCCollaborationLib.Contact pContact, dynamic? _groupCallback, dynamic? _state)
 		{
 			Log("IGroup.RemoveContact");
 			throw new NotImplementedException();
 		}
-		bool IGroup.TryGetContact(string _uri, out Contact _value)
+		bool IGroup.TryGetContact(string _uri, out UCCollaborationLib.Contact _value)
 		{
 			Log("IGroup.TryGetContact");
 			throw new NotImplementedException();
@@ -116,7 +116,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
 			Log("IContactCollection.GetEnumerator");
 			throw new NotImplementedException();
 		}
-		bool IContactCollection.TryGetContact(string _uri, out Contact _value)
+		bool IContactCollection.TryGetContact(string _uri, out UCCollaborationLib.Contact _value)
 		{
 			Log("IContactCollection.TryGetContact", _uri);
 			throw new NotImplementedException();

@@ -45,7 +45,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
             throw new NotImplementedException();
         }
 
-        Contact ISelf.Contact
+        UCCollaborationLib.Contact ISelf.Contact
         {
             get
             {
@@ -138,7 +138,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
             throw new NotImplementedException();
         }
 
-        ContactEndpoint ISelf.TestCallEndpoint
+        UCCollaborationLib.ContactEndpoint ISelf.TestCallEndpoint
         {
             get
             {

@@ -18,7 +18,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
 			}
 		}
 		#region IContactSubscription
-		void IContactSubscription.AddContact(Contact _contact)
+		void IContactSubscription.AddContact(UCCollaborationLib.Contact _contact)
 		{
 			Log("IContactSubscription.AddContact", _contact.Uri);
 		}
@@ -27,12 +27,12 @@ namespace Elnedex.Integration.MS.Outlook.IM
 			Log("IContactSubscription.AddContactByUri", _contactUri);
 			throw new NotImplementedException();
 		}
-		void IContactSubscription.AddContacts(Contact[] _contacts)
+		void IContactSubscription.AddContacts(UCCollaborationLib.Contact[] _contacts)
 		{
 			Log("IContactSubscription.AddContacts");
 			throw new NotImplementedException();
 		}
-		Contact[] IContactSubscription.Contacts
+		UCCollaborationLib.Contact[] IContactSubscription.Contacts
 		{
 			get
 			{
@@ -56,7 +56,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
 				throw new NotImplementedException();
 			}
 		}
-		void IContactSubscription.RemoveContact(Contact _contact)
+		void IContactSubscription.RemoveContact(UCCollaborationLib.Contact _contact)
 		{
 			Log("IContactSubscription.RemoveContact", _contact.Uri);
 		}
