@@ -311,6 +311,23 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
             Fresh.Key( App ).Dispose();
             Host.RegSetMode( "Proxy" );
             Assert.False( Host.IsIMAppRunning() );
+
+            string teams = Path.Combine( Directory.CreateDirectory( Path.Combine( Path.GetTempPath() , Guid.NewGuid().ToString( "N" ) ) ).FullName , "Teams" );
+            File.Copy( "/bin/sleep" , teams );
+            Process.Start( "chmod" , "+x '" + teams + "'" ).WaitForExit();
+            using( Process process = Process.Start( new ProcessStartInfo( teams , "30" ) { UseShellExecute = false } ) )
+            {
+                try
+                {
+                    Assert.All( Enumerable.Range( 0 , 15 ) , i => Assert.False( Host.IsIMAppRunning() ) );
+                    Assert.True( Host.IsIMAppRunning() );
+                    Assert.False( Host.IsIMAppRunning() );
+                }
+                finally
+                {
+                    process.Kill();
+                }
+            }
         }
 
         #endregion
