@@ -31,12 +31,8 @@ namespace Elnedex.Integration.MS.Outlook.IM
         {
             lock( _Classes )
             {
-                Guid clsid;
-                if( !_Cookies.TryGetValue( cookie , out clsid ) )
-                    throw new COMException( "Class not registered" , unchecked( ( int )0x80040154 ) );
-
+                _Classes.Remove( _Cookies [cookie] );
                 _Cookies.Remove( cookie );
-                _Classes.Remove( clsid );
             }
         }
 
@@ -71,9 +67,6 @@ namespace Elnedex.Integration.MS.Outlook.IM
     {
         public static int ReleaseComObject( object o )
         {
-            if( o == null )
-                throw new ArgumentNullException( nameof( o ) );
-
             return 0;
         }
     }

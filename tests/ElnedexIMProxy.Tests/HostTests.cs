@@ -25,11 +25,6 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
             Fresh.Reset();
         }
 
-        private static int RegisterTeams()
-        {
-            return new RegistrationServices().RegisterTypeForComClients( typeof( Stubs.Teams ) , RegistrationClassContext.LocalServer , RegistrationConnectionType.MultipleUse );
-        }
-
         private static int DeadProcessId()
         {
             using( Process p = Process.Start( new ProcessStartInfo( "true" ) { UseShellExecute = false } ) )
@@ -189,56 +184,42 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
         [Fact]
         public void UpdateState_with_Teams_up_connects_and_forwards_Outlooks_calls_to_Teams()
         {
-            int cookie = RegisterTeams();
-            try
-            {
-                Fresh.SetHost( "Teams" , 2 , Process.GetCurrentProcess().Id );
+            Fresh.RegisterTeams();
+            Fresh.SetHost( "Teams" , 2 , Process.GetCurrentProcess().Id );
 
-                Fresh.UpdateState();
+            Fresh.UpdateState();
 
-                Assert.Equal( App , Host.RegDefaultHost() );
-                Assert.Equal( 2 , Host.RegGetHostStatus( App ) );
-                Assert.True( Host.IsProxied() );
+            Assert.Equal( App , Host.RegDefaultHost() );
+            Assert.Equal( 2 , Host.RegGetHostStatus( App ) );
+            Assert.True( Host.IsProxied() );
 
-                IUCOfficeIntegration host = new Host();
-                Assert.Equal( "<teams-authenticationinfo version=\"15.0.0.0\"/>" , host.GetAuthenticationInfo( "15.0.0.0" ) );
-                Assert.Equal( ( OIFeature )1 , host.GetSupportedFeatures( "15.0.0.0" ) );
-                Assert.IsType<Stubs.Teams>( host.GetInterface( "15.0.0.0" , OIInterface.oiInterfaceILyncClient ) );
-                Assert.IsType<Automation>( host.GetInterface( "15.0.0.0" , OIInterface.oiInterfaceIAutomation ) );
-            }
-            finally
-            {
-                new RegistrationServices().UnregisterTypeForComClients( cookie );
-            }
+            IUCOfficeIntegration host = new Host();
+            Assert.Equal( "<teams-authenticationinfo version=\"15.0.0.0\"/>" , host.GetAuthenticationInfo( "15.0.0.0" ) );
+            Assert.Equal( ( OIFeature )1 , host.GetSupportedFeatures( "15.0.0.0" ) );
+            Assert.IsType<Stubs.Teams>( host.GetInterface( "15.0.0.0" , OIInterface.oiInterfaceILyncClient ) );
+            Assert.IsType<Automation>( host.GetInterface( "15.0.0.0" , OIInterface.oiInterfaceIAutomation ) );
         }
 
         [Fact]
         public void UpdateState_when_Teams_goes_raises_OnShuttingDown_releases_Teams_and_unregisters()
         {
-            int cookie = RegisterTeams();
-            try
-            {
-                using( RegistryKey key = Fresh.Key() )
-                    key.SetValue( "DefaultIMApp" , "Lync" );
-                Fresh.SetHost( "Teams" , 2 , Process.GetCurrentProcess().Id );
-                Fresh.UpdateState();
-                Host host = new Host();
-                int shuttingDown = 0;
-                host.OnShuttingDown += () => shuttingDown++;
+            Fresh.RegisterTeams();
+            using( RegistryKey key = Fresh.Key() )
+                key.SetValue( "DefaultIMApp" , "Lync" );
+            Fresh.SetHost( "Teams" , 2 , Process.GetCurrentProcess().Id );
+            Fresh.UpdateState();
+            Host host = new Host();
+            int shuttingDown = 0;
+            host.OnShuttingDown += () => shuttingDown++;
 
-                Fresh.SetHost( "Teams" , 0 , 0 );
-                Fresh.UpdateState();
+            Fresh.SetHost( "Teams" , 0 , 0 );
+            Fresh.UpdateState();
 
-                Assert.Equal( 1 , shuttingDown );
-                Assert.False( Host.IsProxied() );
-                Assert.False( Host.IsConnected() );
-                Assert.Equal( 0 , Host.RegGetHostStatus( App ) );
-                Assert.Equal( "Lync" , Host.RegDefaultHost() );
-            }
-            finally
-            {
-                new RegistrationServices().UnregisterTypeForComClients( cookie );
-            }
+            Assert.Equal( 1 , shuttingDown );
+            Assert.False( Host.IsProxied() );
+            Assert.False( Host.IsConnected() );
+            Assert.Equal( 0 , Host.RegGetHostStatus( App ) );
+            Assert.Equal( "Lync" , Host.RegDefaultHost() );
         }
 
         [Fact]
@@ -312,9 +293,9 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
             Host.RegSetMode( "Proxy" );
             Assert.False( Host.IsIMAppRunning() );
 
-            string teams = Path.Combine( Directory.CreateDirectory( Path.Combine( Path.GetTempPath() , Guid.NewGuid().ToString( "N" ) ) ).FullName , "Teams" );
+            string teams = Path.Combine( Fresh.Folder() , "Teams" );
             File.Copy( "/bin/sleep" , teams );
-            Process.Start( "chmod" , "+x '" + teams + "'" ).WaitForExit();
+            Fresh.MakeExecutable( teams );
             using( Process process = Process.Start( new ProcessStartInfo( teams , "30" ) { UseShellExecute = false } ) )
             {
                 try
@@ -339,7 +320,7 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
             string marker = Path.Combine( dir , name + ".ran" );
             string script = Path.Combine( dir , name );
             File.WriteAllText( script , "#!/bin/sh\necho \"$0\" > '" + marker + "'\n" );
-            Process.Start( "chmod" , "+x '" + script + "'" ).WaitForExit();
+            Fresh.MakeExecutable( script );
             return marker;
         }
 
@@ -354,7 +335,7 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
         [Fact]
         public void Audio_start_dials_the_number_through_the_Protocol_setting_and_IM_start_dials_nothing()
         {
-            string dir = Directory.CreateDirectory( Path.Combine( Path.GetTempPath() , Guid.NewGuid().ToString( "N" ) ) ).FullName;
+            string dir = Fresh.Folder();
             string marker = Helper( dir , "+15550100" );
             Fresh.Key( App ).Dispose();
             Host.RegSetProtocol( dir + "/" );
@@ -373,7 +354,7 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
         [Fact]
         public void Dial_defaults_to_the_callth_protocol()
         {
-            string dir = Directory.CreateDirectory( Path.Combine( Path.GetTempPath() , Guid.NewGuid().ToString( "N" ) ) ).FullName;
+            string dir = Fresh.Folder();
             string marker = Helper( dir , "callth:+15550101" );
             string path = Environment.GetEnvironmentVariable( "PATH" );
             Environment.SetEnvironmentVariable( "PATH" , dir + ":" + path );

@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.Reflection;
 using Microsoft.Win32;
 using Elnedex.Integration.MS.Outlook.IM;
@@ -23,6 +26,27 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
                 Field( name ).SetValue( null , null );
             Field( "_State" ).SetValue( null , string.Empty );
             Field( "_Tries" ).SetValue( null , 0 );
+            if( _TeamsCookie != 0 )
+                new RegistrationServices().UnregisterTypeForComClients( _TeamsCookie );
+            _TeamsCookie = 0;
+        }
+
+        private static int _TeamsCookie;
+
+        // Plays Teams' class being registered until the next Reset.
+        public static void RegisterTeams()
+        {
+            _TeamsCookie = new RegistrationServices().RegisterTypeForComClients( typeof( Stubs.Teams ) , RegistrationClassContext.LocalServer , RegistrationConnectionType.MultipleUse );
+        }
+
+        public static string Folder()
+        {
+            return Directory.CreateDirectory( Path.Combine( Path.GetTempPath() , Guid.NewGuid().ToString( "N" ) ) ).FullName;
+        }
+
+        public static void MakeExecutable( string path )
+        {
+            Process.Start( "chmod" , "+x '" + path + "'" ).WaitForExit();
         }
 
         public static FieldInfo Field( string name )
