@@ -29,7 +29,7 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
             Assert.Equal( ClientState.ucClientStateSignedIn , lync.State );
             Assert.Equal( ClientState.ucClientStateSignedIn , client.State );
             Assert.Equal( ClientType.ucClientTypeUC , lync.Type );
-            Assert.Equal( "sip:self@elnedex.local" , lync.Uri );
+            Assert.Equal( "sip:self@uc.local" , lync.Uri );
             Assert.Equal( "sip:self@uc.local" , client.Uri );
             Assert.Equal( LyncClientCapabilityTypes.ucCapabilityAudioVideoCall | LyncClientCapabilityTypes.ucCapabilityInstantMessage , lync.Capabilities );
             Assert.False( lync.InSuppressedMode );
@@ -231,7 +231,7 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
 
             GroupCollection groups = manager.Groups;
             Assert.Equal( 0 , groups.Count );
-            Assert.Same( groups , groups.GetGroupsByType( GroupType.ucCustomGroup ) );
+            Assert.Equal( 0 , groups.GetGroupsByType( GroupType.ucCustomGroup ).Count );
             IGroup group = new Group( ( Groups )groups , "1" , "Friends" );
             Assert.Equal( "1" , group.Id );
             Assert.Equal( "Friends" , group.Name );

@@ -55,7 +55,7 @@ namespace Elnedex.Integration.MS.Outlook.IM.Tests
 
             RunProgram( "/regserver" );
 
-            using( RegistryKey server = Registry.CurrentUser.OpenSubKey( @"Software\Classes\CLSID\{" + Host.GUID + @"}\LocalServer" ) )
+            using( RegistryKey server = Registry.CurrentUser.OpenSubKey( @"Software\Classes\CLSID\{" + Host.GUID + @"}\LocalServer32" ) )
                 Assert.EndsWith( "ElnedexIMProxy.exe" , server.GetValue( string.Empty ) as string );
             Assert.Equal( App , Fresh.Value( "DefaultIMApp" ) );
             Assert.Equal( "Lync" , Fresh.Value( "PreviousDefaultIMApp" ) );

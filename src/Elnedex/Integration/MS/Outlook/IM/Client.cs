@@ -206,9 +206,8 @@ namespace Elnedex.Integration.MS.Outlook.IM
             {
                 Log("ILyncClient.Uri");
 
-                // A fixed address; IClient.Uri returns a different fixed string, so the value a
-                // caller gets depends on which interface it cast to.
-                return "sip:self@elnedex.local";
+                // The same fixed address as IClient.Uri.
+                return "sip:self@uc.local";
             }
         }
 

@@ -51,7 +51,9 @@ namespace Elnedex.Integration.MS.Outlook.IM
 		GroupCollection IGroupCollection.GetGroupsByType(GroupType _groupType)
 		{
 			Log("IGroupCollection.GetGroupsByType");
-			return this;
+			Groups groups = new Groups(_Contacts);
+			groups._Items = _Items.FindAll(g => ((IGroup)g).Type == _groupType);
+			return groups;
 		}
 		int IGroupCollection.IndexOf(UCCollaborationLib.Group _group)
 		{

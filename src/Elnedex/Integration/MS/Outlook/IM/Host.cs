@@ -367,7 +367,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
 
         internal static void RegisterCOM()
         {
-            string keypath = @"SOFTWARE\Classes\CLSID\{" + GUID + @"}\LocalServer";
+            string keypath = @"SOFTWARE\Classes\CLSID\{" + GUID + @"}\LocalServer32";
             using( RegistryKey key = Registry.CurrentUser.CreateSubKey( keypath , true ) )
             {
                 if( key == null )
