@@ -25,30 +25,6 @@ namespace Elnedex.Integration.MS.Outlook.IM
 		public event _IContactManagerEvents_OnGroupRemovedEventHandler? OnGroupRemoved;
 		public event _IContactManagerEvents_OnSearchProviderStateChangedEventHandler? OnSearchProviderStateChanged;
 
-		private void RaiseOnGroupAdded()
-		{
-			if (this.OnGroupAdded != null)
-			{
-				this.OnGroupAdded(this, null);
-			}
-		}
-
-		private void RaiseOnGroupRemoved()
-		{
-			if (this.OnGroupRemoved != null)
-			{
-				this.OnGroupRemoved(this, null);
-			}
-		}
-
-		private void RaiseOnSearchProviderStateChanged()
-		{
-			if (this.OnSearchProviderStateChanged != null)
-			{
-				this.OnSearchProviderStateChanged(this, null);
-			}
-		}
-
 		#endregion _IContactManagerEvents_Event
 
 		#region IContactManager
