@@ -438,11 +438,11 @@ namespace Elnedex.Integration.MS.Outlook.IM
 
             // The old value is captured before it is overwritten so the event can report both
             // states.
-            var s = _State;
+            var oldState = _State;
 
             // When the requested state equals the current one, nothing happens, so repeated calls
             // never raise duplicate events.
-            if (s == state) return;
+            if (oldState == state) return;
 
             // The new state is stored before the event fires, so a handler that reads State inside
             // its callback already gets the new value.
@@ -450,7 +450,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
 
             // Handlers run synchronously on the calling thread; with no subscriber, the state
             // still changes, just without notice.
-            if (OnStateChanged != null) OnStateChanged(this, new ClientStateEvent(s, state));
+            if (OnStateChanged != null) OnStateChanged(this, new ClientStateEvent(oldState, state));
         }
 
         #endregion

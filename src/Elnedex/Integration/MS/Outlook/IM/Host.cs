@@ -7,7 +7,6 @@ using UCCollaborationLib;
 using Microsoft.Win32;
 
 using System.Windows.Forms;
-using Elnedex.Integration.MS.Outlook.IM;
 
 namespace Elnedex.Integration.MS.Outlook.IM
 {
@@ -156,12 +155,12 @@ namespace Elnedex.Integration.MS.Outlook.IM
                 int? upAndRunning = key.GetValue( IMConfigUpAndRunning , 0 ) as int?;
                 if( upAndRunning.Value == 0 ) return upAndRunning.Value;
 
-                int? processd = key.GetValue( IMConfigProcessId , 0 ) as int?;
-                if( processd.Value == 0 ) return upAndRunning.Value;
+                int? processId = key.GetValue( IMConfigProcessId , 0 ) as int?;
+                if( processId.Value == 0 ) return upAndRunning.Value;
 
                 try
                 {
-                    using( Process process = Process.GetProcessById( processd.Value ) )
+                    using( Process process = Process.GetProcessById( processId.Value ) )
                     {
                         return upAndRunning.Value;
                     }
@@ -202,9 +201,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
                     return string.Empty;
                 }
 
-                string del_app_name = key.GetValue( IMConfigDefaultIMApp , string.Empty ) as string;
-
-                return del_app_name;
+                return key.GetValue( IMConfigDefaultIMApp , string.Empty ) as string;
             }
         }
 
@@ -239,10 +236,10 @@ namespace Elnedex.Integration.MS.Outlook.IM
 
                 using( RegistryKey subkey = basekey.CreateSubKey( key ) )
                 {
-                    int interest = Process.GetCurrentProcess().Id;
+                    int processId = Process.GetCurrentProcess().Id;
 
-                    if( status == 0 ) interest = 0;
-                    subkey.SetValue( IMConfigProcessId , interest , RegistryValueKind.DWord );
+                    if( status == 0 ) processId = 0;
+                    subkey.SetValue( IMConfigProcessId , processId , RegistryValueKind.DWord );
                     subkey.SetValue( IMConfigUpAndRunning , status , RegistryValueKind.DWord );
                 }
             }
@@ -318,27 +315,27 @@ namespace Elnedex.Integration.MS.Outlook.IM
                     return;
                 }
 
-                string del_app_name = key.GetValue( IMConfigDefaultIMApp , null ) as string;
-                string pre_app_name = key.GetValue( IMConfigPreviousDefaultIMApp , null ) as string;
+                string defaultAppName = key.GetValue( IMConfigDefaultIMApp , null ) as string;
+                string previousAppName = key.GetValue( IMConfigPreviousDefaultIMApp , null ) as string;
 
                 if( !revert )
                 {
-                    if( del_app_name == app ) return;
+                    if( defaultAppName == app ) return;
 
-                    pre_app_name = del_app_name;
-                    del_app_name = app;
+                    previousAppName = defaultAppName;
+                    defaultAppName = app;
                 }
                 else
                 {
-                    if( del_app_name != app ) return;
+                    if( defaultAppName != app ) return;
 
-                    del_app_name = !string.IsNullOrEmpty( pre_app_name ) ? pre_app_name : string.Empty;
-                    pre_app_name = null;
+                    defaultAppName = !string.IsNullOrEmpty( previousAppName ) ? previousAppName : string.Empty;
+                    previousAppName = null;
                 }
 
-                key.SetValue( IMConfigDefaultIMApp , del_app_name );
+                key.SetValue( IMConfigDefaultIMApp , defaultAppName );
 
-                if( string.IsNullOrEmpty( pre_app_name ) )
+                if( string.IsNullOrEmpty( previousAppName ) )
                 {
                     try
                     {
@@ -347,7 +344,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
                     catch { }
                 }
                 else
-                    key.SetValue( IMConfigPreviousDefaultIMApp , pre_app_name );
+                    key.SetValue( IMConfigPreviousDefaultIMApp , previousAppName );
             }
         }
 
@@ -538,10 +535,9 @@ namespace Elnedex.Integration.MS.Outlook.IM
 
                 if( _App == null )
                 {
-                    var proto = Type.GetTypeFromCLSID( new Guid( TEAMS_GUID ) );
-                    object instance = Activator.CreateInstance( proto );
+                    var teamsType = Type.GetTypeFromCLSID( new Guid( TEAMS_GUID ) );
 
-                    _App = instance as IUCOfficeIntegration;
+                    _App = Activator.CreateInstance( teamsType ) as IUCOfficeIntegration;
                 }
 
                 return _App;
@@ -621,10 +617,10 @@ namespace Elnedex.Integration.MS.Outlook.IM
                     return _Client;
                 }
 
-                IUCOfficeIntegration app_ = GetIMApp();
-                if( app_ != null )
+                IUCOfficeIntegration app = GetIMApp();
+                if( app != null )
                 {
-                    return app_.GetInterface( _version , _interface );
+                    return app.GetInterface( _version , _interface );
                 }
             }
             catch( Exception )

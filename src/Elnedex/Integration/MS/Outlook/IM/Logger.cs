@@ -59,8 +59,7 @@ namespace Elnedex.Integration.MS.Outlook.IM
             {
                 if( string.IsNullOrEmpty( _LogPath ) )
                 {
-                    string TempFolder = Path.GetTempPath();
-                    _LogPath = Path.Combine( TempFolder , "elnedex-outlook-im.log" );
+                    _LogPath = Path.Combine( Path.GetTempPath() , "elnedex-outlook-im.log" );
                 }
 
                 return _LogPath;
